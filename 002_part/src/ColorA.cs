@@ -1,0 +1,129 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Pulses alpha between about 0.4 and 1 by speed/255 per frame. Text mode, SpriteRenderer mode (UI
+/// and Text both false) or Image mode (UI true).
+/// </summary>
+public class ColorA : MonoBehaviour
+{
+    bool col;
+    float alfa;
+    public byte speed;
+    public bool UI;
+    public bool Text;
+    public bool thisGameObject;
+    GameObject obj;
+    // Use this for initialization
+    void Start()
+    {
+        // obj is set only when thisGameObject is true; otherwise every access to obj throws.
+        if (thisGameObject)
+        {
+            obj = gameObject;
+        }
+    }
+    /// <summary>
+    /// Restores full opacity so a disabled object is not left half-faded.
+    /// </summary>
+    private void OnDisable()
+    {
+        if (Text)
+        {
+            obj.gameObject.GetComponent<Text>().color = new Color32(255, 255, 255, 255);
+        }
+        else if (!UI && !Text)
+        {
+            obj.gameObject.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+        }
+        else if (!Text)
+        {
+            obj.gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+        if (Text)
+        {
+            alfa = obj.gameObject.GetComponent<Text>().color.a;
+            if (col)
+            {
+                obj.gameObject.GetComponent<Text>().color += new Color32(0, 0, 0, speed);
+            }
+            else
+            {
+                obj.gameObject.GetComponent<Text>().color -= new Color32(0, 0, 0, speed);
+            }
+            // The direction flips only after alpha crosses a bound, so it can overshoot by one
+            // step before turning.
+            if (alfa <= 0.4f)
+            {
+                col = true;
+            }
+            if (alfa >= 1f)
+            {
+                col = false;
+            }
+        }
+        if (!UI && !Text)
+        {
+            alfa = obj.gameObject.GetComponent<SpriteRenderer>().color.a;
+            if (col)
+            {
+                obj.gameObject.GetComponent<SpriteRenderer>().color += new Color32(0, 0, 0, speed);
+            }
+            else
+            {
+                obj.gameObject.GetComponent<SpriteRenderer>().color -= new Color32(0, 0, 0, speed);
+            }
+            if (alfa <= 0.4f)
+            {
+                col = true;
+            }
+            if (alfa >= 1f)
+            {
+                col = false;
+            }
+        }
+        else if (!Text)
+        {
+            alfa = obj.gameObject.GetComponent<Image>().color.a;
+            if (col)
+            {
+                obj.gameObject.GetComponent<Image>().color += new Color32(0, 0, 0, speed);
+            }
+            else
+            {
+                obj.gameObject.GetComponent<Image>().color -= new Color32(0, 0, 0, speed);
+            }
+            if (alfa <= 0.4f)
+            {
+                col = true;
+            }
+            if (alfa >= 1f)
+            {
+                col = false;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Stops the pulsing at full opacity. Text mode is not handled: with UI false this looks for a
+    /// SpriteRenderer.
+    /// </summary>
+    public void Drop()
+    {
+        if (!UI)
+        {
+            obj.gameObject.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+        }
+        else
+        {
+            obj.gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
+        }
+       gameObject.GetComponent<ColorA>().enabled = false;
+    }
+}
