@@ -453,7 +453,7 @@ public class GameControll : MonoBehaviour
     {
         AudioControll.Instance.LoseWin(1);
         losePanel.SetActive(true);
-        AdsManager.Instance.Show("win");
+        AdManager.Instance.Show("win");
     }
 
 }
