@@ -88,7 +88,8 @@ public static class Scenes
             {
                 s.i = index;
                 s.nideRecord = index * 100;
-                s.close = Obj("Lock", level);
+                s.close = Picture("Lock", level).gameObject;
+                s.close.GetComponent<Image>().sprite = Art("lock");
                 s.colors = Add<Image>(level, img => img.color = new Color32(120, 120, 120, 255));
                 s.bestScore = Label("Best", level);
             });
@@ -224,6 +225,7 @@ public static class Scenes
         SpriteRenderer[] tiles = new SpriteRenderer[3];
         for (int i = 0; i < tiles.Length; i++) tiles[i] = Add<SpriteRenderer>(Obj("Tile" + i, level, x: (i - 1) * 14.25f));
         GameObject lower = Bar("normal", new GameObject[0]);
+        lower.name = "Bar below";
         GameObject[] bars = { Bar("normal", new[] { lower }), Bar("fast", new[] { lower }), Bar("low", new[] { lower }), Bar("inviz", new[] { lower }) };
         GameObject first = Bar("normal", new[] { lower }, level);
         first.transform.localPosition = new Vector3(0, 2.2f);

@@ -254,10 +254,10 @@ namespace UnityEngine
         internal static int? pendingScene;
         static bool loading;
 
-        /// <summary>Forgets every object, scene and time: a new start in the same process.</summary>
+        /// <summary>Ends every object, as quitting does, and forgets scenes and time: a new start in the same process.</summary>
         public static void Reset()
         {
-            foreach (GameObject g in objects.ToList()) Kill(g, false);
+            foreach (GameObject g in objects.Where(g => g.transform.parent == null).ToList()) Kill(g, true);
             objects.Clear();
             doomed.Clear();
             scenes.Clear();
