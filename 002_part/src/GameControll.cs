@@ -316,8 +316,8 @@ public class GameControll : MonoBehaviour
             super = false;
             SuperStop();
         }
-        // After a fast or low bar sets count to 2, the next two ordinary catches keep that speed
-        // and only count down; the bar's own speed applies once count reaches 0.
+        // After a fast or low bar sets count to 3 (its own catch counts it down once), the next two
+        // ordinary catches keep that speed and only count down; the bar's own speed applies at 0.
         if (count <= 0)
         {
             speed = spd;

@@ -22,14 +22,14 @@ public class Hands : MonoBehaviour
             col.gameObject.GetComponent<CircleCollider2D>().enabled = false;
             // Fast and low bars set their speed for this catch and the next two ordinary ones,
             // through count in BrusOn.
-            GameControll.Instance.SetSpeed(speed[1], 2);
+            GameControll.Instance.SetSpeed(speed[1], 3);
             GameControll.Instance.BrusOn(col.gameObject, speed[1]);
             Player.Instance.newPos(col.gameObject);
         }
         if (col.gameObject.tag == "low")
         {
             col.gameObject.GetComponent<CircleCollider2D>().enabled = false;
-            GameControll.Instance.SetSpeed(speed[2], 2);
+            GameControll.Instance.SetSpeed(speed[2], 3);
             GameControll.Instance.BrusOn(col.gameObject, speed[2]);
             Player.Instance.newPos(col.gameObject);
         }
