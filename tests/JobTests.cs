@@ -141,7 +141,9 @@ public class JobTests : Play
         Assert.Equal(300, PlayerPrefs.GetInt("money"));
         Assert.False(Shown("Chalk"));
         Program.Press("GMenu", "Replay");
+        Program.Press("ShopControll", "ShopOn");
         Program.Press("ShopControll", "ChanjePanelShop", 2);
+        Assert.True(Shown("Skin0"));
         Assert.False(Shown("Chalk"));
     }
 
