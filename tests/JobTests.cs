@@ -244,10 +244,12 @@ public class JobTests : Play
     [Fact]
     public void AfterARunRestartReplayAndMenuStartAgainWithTimeRunning()
     {
-        StartRun(("tutor", 23));
+        StartRun(("money", 40), ("tutor", 23));
         Fall();
-        Program.Wait(1.1f);
+        int coins = ShopControll.Instance.finalMoney;
+        Program.Wait(1.02f);
         Program.Press("ShopControll", "Restart");
+        Assert.Equal(40 + coins, ShopControll.Instance.money);
         Assert.True(Shown("GamePanel") && !Shown("LosePanel"));
         Assert.Equal(-2, Gymnast.transform.position.y);
         Assert.Equal(0, ShopControll.Instance.finalMoney);
@@ -275,6 +277,9 @@ public class JobTests : Play
         Program.Wait(0.2f);
         Program.Tap();
         Assert.Null(Gymnast.transform.parent);
+        Input.Set(new Vector3(Screen.width / 2, Screen.height * 0.95f), false, false);
+        Program.Wait(5);
+        Assert.False(GameControll.Instance.game);
     }
 
     [Fact]
@@ -336,6 +341,13 @@ public class JobTests : Play
         Program.Press("TutorialTap", "Drop");
         Assert.Equal(1, prompt.color.a);
         Assert.False(prompt.GetComponent<ColorA>().enabled);
+        ColorA other = new GameObject("Pulse").AddComponent<ColorA>();
+        other.UI = true;
+        other.speed = 5;
+        other.obj = prompt.gameObject;
+        Engine.Frame();
+        Engine.Frame();
+        Assert.True(prompt.color.a < 1);
     }
 
     [Fact]

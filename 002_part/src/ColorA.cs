@@ -13,11 +13,11 @@ public class ColorA : MonoBehaviour
     public bool UI;
     public bool Text;
     public bool thisGameObject;
-    GameObject obj;
+    public GameObject obj;
     // Use this for initialization
     void Start()
     {
-        // obj is set only when thisGameObject is true; otherwise every access to obj throws.
+        // With thisGameObject false, obj is the object given in the inspector.
         if (thisGameObject)
         {
             obj = gameObject;
@@ -111,12 +111,15 @@ public class ColorA : MonoBehaviour
     }
 
     /// <summary>
-    /// Stops the pulsing at full opacity. Text mode is not handled: with UI false this looks for a
-    /// SpriteRenderer.
+    /// Stops the pulsing at full opacity.
     /// </summary>
     public void Drop()
     {
-        if (!UI)
+        if (Text)
+        {
+            obj.gameObject.GetComponent<Text>().color = new Color32(255, 255, 255, 255);
+        }
+        else if (!UI)
         {
             obj.gameObject.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
         }

@@ -119,7 +119,9 @@ public class GameControll : MonoBehaviour
             if (game == true)
             {
                 Vector3 mP = Input.mousePosition;
-                if (mP.y < Screen.height * 0.9f)
+                // Only a press in the top tenth is left to the UI; the fall and the flight go on
+                // wherever the last touch was.
+                if (mP.y < Screen.height * 0.9f || !Input.GetMouseButtonDown(0))
                 {
                     if (!super)
                     {

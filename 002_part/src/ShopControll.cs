@@ -204,7 +204,9 @@ public class ShopControll : MonoBehaviour
         panels[2].SetActive(true);//вкл панель
         
         // finalMoney collects the coins for one run through TextUp, so it must start at 0 on every
-        // restart.
+        // restart. A count-up still running would add only that 0, so money first takes the total
+        // that Lose saved.
+        money = PlayerPrefs.GetInt("money", money);
         finalMoney = 0;//обнулим
 
         GameControll.Instance.GameStart();
