@@ -132,13 +132,13 @@ public class Location : MonoBehaviour
                 GameObject temp3 = Instantiate(bonus[0], new Vector2(curBrus.transform.GetChild(0).transform.position.x + 4, curBrus.transform.position.y + Random.Range(2, 3)), transform.rotation);
                 temp3.transform.parent = curBrus.transform;
             }
-            else if (rnd > maxJump && rnd < superman)
+            else if (rnd >= maxJump && rnd < superman)
             {
                 GameObject temp3 = Instantiate(bonus[1], new Vector2(curBrus.transform.GetChild(0).transform.position.x + 4, curBrus.transform.position.y + Random.Range(2, 3)), transform.rotation);
                 temp3.transform.parent = curBrus.transform;
 
             }
-            else if (rnd > superman && rnd < magnet)
+            else if (rnd >= superman && rnd < magnet)
             {
                 GameObject temp3 = Instantiate(bonus[2], new Vector2(curBrus.transform.GetChild(0).transform.position.x + 4, curBrus.transform.position.y + Random.Range(2, 3)), transform.rotation);
                 temp3.transform.parent = curBrus.transform;

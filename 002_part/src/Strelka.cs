@@ -26,7 +26,7 @@ public class Strelka : MonoBehaviour
 
     void OnEnable()//iенейбл
     {
-        // The start point is taken at every enable, so disabling mid-move shifts the base point.
+        // The start point is taken at every enable; OnDisable puts the object back on it first.
         pos = gameObject.transform.localPosition;
         if (!left)//если не влево
         {
@@ -38,6 +38,10 @@ public class Strelka : MonoBehaviour
             EndPos = new Vector2(gameObject.transform.localPosition.x - xx, gameObject.transform.localPosition.y + yy);
         }
         StartCoroutine("Up");        
+    }
+    void OnDisable()
+    {
+        transform.localPosition = pos;
     }
     void Update()
     {
