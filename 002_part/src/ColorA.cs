@@ -111,19 +111,16 @@ public class ColorA : MonoBehaviour
     }
 
     /// <summary>
-    /// Stops the pulsing at full opacity.
+    /// Stops the pulsing at full opacity. A Text is set back by OnDisable when the component is
+    /// disabled.
     /// </summary>
     public void Drop()
     {
-        if (Text)
-        {
-            obj.gameObject.GetComponent<Text>().color = new Color32(255, 255, 255, 255);
-        }
-        else if (!UI)
+        if (!UI && !Text)
         {
             obj.gameObject.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
         }
-        else
+        else if (!Text)
         {
             obj.gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
         }
