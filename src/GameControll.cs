@@ -103,10 +103,9 @@ public class GameControll : MonoBehaviour
         {
             if (play == true)
             {
-                Vector3 mP = Input.mousePosition;
                 // Touches in the top tenth of the screen are left to the UI and never trigger a
                 // jump.
-                if (mP.y < Screen.height * 0.9f)
+                if (Input.mousePosition.y < Screen.height * 0.9f)
                 {
                     if (Input.GetMouseButtonUp(0))
                     {
@@ -118,10 +117,9 @@ public class GameControll : MonoBehaviour
             }
             if (game == true)
             {
-                Vector3 mP = Input.mousePosition;
                 // Only a press in the top tenth is left to the UI; the fall and the flight go on
                 // wherever the last touch was.
-                if (mP.y < Screen.height * 0.9f || !Input.GetMouseButtonDown(0))
+                if (Input.mousePosition.y < Screen.height * 0.9f || !Input.GetMouseButtonDown(0))
                 {
                     if (!super)
                     {
@@ -283,8 +281,7 @@ public class GameControll : MonoBehaviour
     }
     void Spawn()
     {
-        GameObject temp = Instantiate(locationPref, new Vector3(0, 0, 0), transform.rotation);
-        curLok = temp;
+        curLok = Instantiate(locationPref, new Vector3(0, 0, 0), transform.rotation);
         if (tutor == 0)
         {
             TutorOn();

@@ -89,8 +89,7 @@ public class Location : MonoBehaviour
         int rnd = Random.Range(0, 3 + slojInt);
         // The new bar is placed 11 or 12 units past the anchor child of the previous bar (int
         // bounds exclude 13), at a random height from 0 to 3.8.
-        GameObject temp = Instantiate(brusPref[rnd], new Vector2(curBrus.transform.GetChild(0).transform.position.x + Random.Range(11, 13), Random.Range(0f, 3.8f)), transform.rotation);
-        curBrus = temp;
+        curBrus = Instantiate(brusPref[rnd], new Vector2(curBrus.transform.GetChild(0).transform.position.x + Random.Range(11, 13), Random.Range(0f, 3.8f)), transform.rotation);
         bonusDist -= 1;
         BonusSpawn();
         if (rnd == 1 || rnd == 2)
@@ -104,8 +103,7 @@ public class Location : MonoBehaviour
     {
         if (boostCount > 0)
         {
-            GameObject temp = Instantiate(brusPref[0], new Vector2(curBrus.transform.GetChild(0).transform.position.x + Random.Range(10, 13), Random.Range(0f, 3.8f)), transform.rotation);
-            curBrus = temp;
+            curBrus = Instantiate(brusPref[0], new Vector2(curBrus.transform.GetChild(0).transform.position.x + Random.Range(10, 13), Random.Range(0f, 3.8f)), transform.rotation);
             boostCount--;
             bonusDist -= 1;
             if (boostCount <= 0)
@@ -129,19 +127,16 @@ public class Location : MonoBehaviour
             if (rnd < maxJump)
             {
                 // Parenting to the bar makes the bonus move and be destroyed along with it.
-                GameObject temp3 = Instantiate(bonus[0], new Vector2(curBrus.transform.GetChild(0).transform.position.x + 4, curBrus.transform.position.y + Random.Range(2, 3)), transform.rotation);
-                temp3.transform.parent = curBrus.transform;
+                Instantiate(bonus[0], new Vector2(curBrus.transform.GetChild(0).transform.position.x + 4, curBrus.transform.position.y + Random.Range(2, 3)), transform.rotation).transform.parent = curBrus.transform;
             }
             else if (rnd >= maxJump && rnd < superman)
             {
-                GameObject temp3 = Instantiate(bonus[1], new Vector2(curBrus.transform.GetChild(0).transform.position.x + 4, curBrus.transform.position.y + Random.Range(2, 3)), transform.rotation);
-                temp3.transform.parent = curBrus.transform;
+                Instantiate(bonus[1], new Vector2(curBrus.transform.GetChild(0).transform.position.x + 4, curBrus.transform.position.y + Random.Range(2, 3)), transform.rotation).transform.parent = curBrus.transform;
 
             }
             else if (rnd >= superman && rnd < magnet)
             {
-                GameObject temp3 = Instantiate(bonus[2], new Vector2(curBrus.transform.GetChild(0).transform.position.x + 4, curBrus.transform.position.y + Random.Range(2, 3)), transform.rotation);
-                temp3.transform.parent = curBrus.transform;
+                Instantiate(bonus[2], new Vector2(curBrus.transform.GetChild(0).transform.position.x + 4, curBrus.transform.position.y + Random.Range(2, 3)), transform.rotation).transform.parent = curBrus.transform;
             }
         }
 

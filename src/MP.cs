@@ -7,11 +7,9 @@ using UnityEngine;
 public class MP : MonoBehaviour
 {
     public GameObject[] pref;
-    GameObject mus;
     void Awake()
     {
-        mus = GameObject.FindGameObjectWithTag("sound");//ищем тег sound
-        if (mus == null)
+        if (GameObject.FindGameObjectWithTag("sound") == null)//ищем тег sound
         {
             Instantiate(pref[0]);//если музыки нет, создаём
         }

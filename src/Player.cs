@@ -53,8 +53,7 @@ public class Player : MonoBehaviour {
             AudioControll.Instance.LoseWin(2);
             ShopControll.Instance.TextUp(10);
             GameControll.Instance.Record();
-            GameObject g = Instantiate(effect, col.gameObject.transform.position, col.gameObject.transform.rotation);
-            Destroy(g,3);
+            Destroy(Instantiate(effect, col.gameObject.transform.position, col.gameObject.transform.rotation), 3);
             // The finish object is moved out of the level rather than destroyed, so the trigger
             // cannot fire twice.
             col.gameObject.transform.position = new Vector2 (-30,  -30);

@@ -14,8 +14,7 @@ public class bayElement : MonoBehaviour
     void Awake()
     {
         // Key is name plus the object's name; a stored 1 means bought, and the element is removed.
-        int t = PlayerPrefs.GetInt(name + gameObject.name, 0);
-        if (t == 1)
+        if (PlayerPrefs.GetInt(name + gameObject.name, 0) == 1)
         {
             Destroy(gameObject);
         }
