@@ -5,7 +5,7 @@ using UnityEngine;
 public class BonusUp : MonoBehaviour
 {
 
-    int i;
+    int direction;
 
     void Start()
     {
@@ -13,15 +13,15 @@ public class BonusUp : MonoBehaviour
     }
     void Update()
     {
-        // i alternates 1 and -1 each second, so it moves 0.5 units up, then 0.5 back down.
-        transform.Translate(Vector2.up * i / 2 * Time.deltaTime);
+        // direction alternates 1 and -1 each second, so it moves 0.5 units up, then 0.5 back down.
+        transform.Translate(Vector2.up * direction / 2 * Time.deltaTime);
     }
 
     IEnumerator up()
     {
-        i = 1;
+        direction = 1;
         yield return new WaitForSeconds(1f);
-        i = -1;
+        direction = -1;
         yield return new WaitForSeconds(1f);
         StopCoroutine("up");
         StartCoroutine("up");

@@ -35,9 +35,9 @@ public class Brus : MonoBehaviour
 
     }
 
-    public void RotOn(float i)
+    public void RotOn(float spd)
     {
-        speed = i;
+        speed = spd;
         rot = true;
     }
 

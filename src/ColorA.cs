@@ -7,8 +7,8 @@ using UnityEngine.UI;
 /// </summary>
 public class ColorA : MonoBehaviour
 {
-    bool col;
-    float alfa;
+    bool rising;
+    float alpha;
     public byte speed;
     public bool UI;
     public bool Text;
@@ -48,8 +48,8 @@ public class ColorA : MonoBehaviour
         
         if (Text)
         {
-            alfa = obj.gameObject.GetComponent<Text>().color.a;
-            if (col)
+            alpha = obj.gameObject.GetComponent<Text>().color.a;
+            if (rising)
             {
                 obj.gameObject.GetComponent<Text>().color += new Color32(0, 0, 0, speed);
             }
@@ -59,19 +59,19 @@ public class ColorA : MonoBehaviour
             }
             // The direction flips only after alpha crosses a bound, so it can overshoot by one
             // step before turning.
-            if (alfa <= 0.4f)
+            if (alpha <= 0.4f)
             {
-                col = true;
+                rising = true;
             }
-            if (alfa >= 1f)
+            if (alpha >= 1f)
             {
-                col = false;
+                rising = false;
             }
         }
         if (!UI && !Text)
         {
-            alfa = obj.gameObject.GetComponent<SpriteRenderer>().color.a;
-            if (col)
+            alpha = obj.gameObject.GetComponent<SpriteRenderer>().color.a;
+            if (rising)
             {
                 obj.gameObject.GetComponent<SpriteRenderer>().color += new Color32(0, 0, 0, speed);
             }
@@ -79,19 +79,19 @@ public class ColorA : MonoBehaviour
             {
                 obj.gameObject.GetComponent<SpriteRenderer>().color -= new Color32(0, 0, 0, speed);
             }
-            if (alfa <= 0.4f)
+            if (alpha <= 0.4f)
             {
-                col = true;
+                rising = true;
             }
-            if (alfa >= 1f)
+            if (alpha >= 1f)
             {
-                col = false;
+                rising = false;
             }
         }
         else if (!Text)
         {
-            alfa = obj.gameObject.GetComponent<Image>().color.a;
-            if (col)
+            alpha = obj.gameObject.GetComponent<Image>().color.a;
+            if (rising)
             {
                 obj.gameObject.GetComponent<Image>().color += new Color32(0, 0, 0, speed);
             }
@@ -99,13 +99,13 @@ public class ColorA : MonoBehaviour
             {
                 obj.gameObject.GetComponent<Image>().color -= new Color32(0, 0, 0, speed);
             }
-            if (alfa <= 0.4f)
+            if (alpha <= 0.4f)
             {
-                col = true;
+                rising = true;
             }
-            if (alfa >= 1f)
+            if (alpha >= 1f)
             {
-                col = false;
+                rising = false;
             }
         }
     }

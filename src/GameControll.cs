@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public class GameControll : MonoBehaviour
 {
-    #region [xren]
+    #region [fields]
     public static GameControll Instance;
     public bool end;
     GameObject cam;

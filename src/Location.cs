@@ -35,10 +35,10 @@ public class Location : MonoBehaviour
         {
             fon[i].sprite = fonSprite[ShopControll.Instance.levelSkinInt];
         }
-        GameObject temp = Instantiate(player[ShopControll.Instance.playerSkinInt], new Vector2(spawn.position.x, spawn.position.y + 5), spawn.rotation);
-        GameControll.Instance.player = temp;
-        GameControll.Instance.anim = temp.transform.GetChild(0).gameObject.GetComponent<Animator>();
-        curPlayer = temp;
+        GameObject newPlayer = Instantiate(player[ShopControll.Instance.playerSkinInt], new Vector2(spawn.position.x, spawn.position.y + 5), spawn.rotation);
+        GameControll.Instance.player = newPlayer;
+        GameControll.Instance.anim = newPlayer.transform.GetChild(0).gameObject.GetComponent<Animator>();
+        curPlayer = newPlayer;
         slojInt = ShopControll.Instance.slojnostInt;
         // Random.Range with ints excludes the upper bound, so this is always 1 and the first bar
         // spawned gets a bonus.

@@ -59,11 +59,11 @@ public class Player : MonoBehaviour {
             col.gameObject.transform.position = new Vector2 (-30,  -30);
         }
     }
-    public void newPos(GameObject vect) {
-        GameObject g = Instantiate(obj, vect.transform.position, transform.rotation);
-        GameControll.Instance.curBrus = vect;
-        g.transform.parent = vect.transform;
-        gameObject.transform.parent = g.transform;
+    public void newPos(GameObject brus) {
+        GameObject anchor = Instantiate(obj, brus.transform.position, transform.rotation);
+        GameControll.Instance.curBrus = brus;
+        anchor.transform.parent = brus.transform;
+        gameObject.transform.parent = anchor.transform;
         // The player hangs at this fixed offset below the new anchor, in the spawned object's
         // local space.
         gameObject.transform.localPosition = new Vector2 (-0.4f, -2.5f);

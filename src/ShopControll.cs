@@ -102,8 +102,8 @@ public class ShopControll : MonoBehaviour
     /// Negative values spend coins; there is no lower-bound check, so the balance can go below
     /// zero.
     /// </summary>
-    public void ChangeMoney(int i) {//преобр деньги
-        this.money += i;
+    public void ChangeMoney(int amount) {//преобр деньги
+        this.money += amount;
         Money.text = this.money.ToString();
 
         PlayerPrefs.SetInt("money", money);
@@ -212,13 +212,13 @@ public class ShopControll : MonoBehaviour
         GameControll.Instance.GameStart();
     }
 
-    public void TextUp(int i)//показать всплывающий текст
+    public void TextUp(int amount)//показать всплывающий текст
     {
         textUp.SetActive(false);
-        textUp.GetComponent<texUP>().money=i;//сколько очков отдать
+        textUp.GetComponent<texUP>().money=amount;//сколько очков отдать
         textUp.SetActive(true);
         // Coins picked up during a run are not added to money until the run ends.
-        finalMoney += i;//чтобы контролировать финальные очки
+        finalMoney += amount;//чтобы контролировать финальные очки
     }
 
     public void Lose()//проиграли!!!!!

@@ -19,7 +19,7 @@ public class Slojnost : MonoBehaviour
     public bool open;//открыт
     void Start()
     {
-        int nideRecord1 = 0;
+        int previousRecord = 0;
 
         bestScore.text = "BEST SCORE: " + ShopControll.Instance.records[i] + " m";
 
@@ -27,12 +27,12 @@ public class Slojnost : MonoBehaviour
         // only when nideRecord is 0 or less.
         if (i > 0)
         {
-            nideRecord1 = ShopControll.Instance.records[i - 1];
+            previousRecord = ShopControll.Instance.records[i - 1];
         }
         curRecord = ShopControll.Instance.records[i];
 
         // Checked once in Start, so a new record only takes effect after the scene reloads.
-        if (nideRecord1 >= nideRecord)
+        if (previousRecord >= nideRecord)
         {
             close.SetActive(false);
             colors.color = new Color32(255, 255, 255, 255);
