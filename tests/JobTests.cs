@@ -1,4 +1,4 @@
-// One short test a job of ../shared/JOBS.md, through the scripts as the example's scenes join them.
+// One short test for each thing the game offers, through the scripts as the example's scenes join them.
 using System;
 using System.Linq;
 using UnityEngine;
