@@ -61,7 +61,7 @@ public static class Scenes
 
     static void GameScene()
     {
-        Add<Camera>(Obj("Main Camera", tag: "MainCamera", y: 0)).transform.position = new Vector3(0, 0, -10);
+        Add<Camera>(Obj("Main Camera", tag: "MainCamera")).transform.position = new Vector3(0, 0, -10);
         GameObject finish = Obj("Finish", tag: "Finish", x: -30, y: -30);
         Add<BoxCollider2D>(finish, b => b.size = new Vector2(1, 40));
 
