@@ -281,7 +281,7 @@ public class GameControll : MonoBehaviour
     }
     void Spawn()
     {
-        curLok = Instantiate(locationPref, new Vector3(0, 0, 0), transform.rotation);
+        curLok = Instantiate(locationPref, Vector3.zero, transform.rotation);
         if (tutor == 0)
         {
             TutorOn();
@@ -373,7 +373,7 @@ public class GameControll : MonoBehaviour
         maxJump--;
         // Decrement first: maxJump is then the index of the icon just spent.
         jumpImage[maxJump].color = new Color32(255, 255, 255, 150);
-        player.transform.rotation = Quaternion.Euler(0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         anim.SetTrigger("jump");
         player.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
         player.GetComponent<Rigidbody2D>().AddForce(new Vector2(4, 8), ForceMode2D.Impulse);

@@ -17,7 +17,7 @@ public class Scale : MonoBehaviour
     void OnEnable()//оннейбл
     {
         // Fixed at 1,1,1 and never read; the scale is not reset on enable.
-        stScale = new Vector3(1,1,1);
+        stScale = Vector3.one;
         // Re-enabling starts a new cycle from the current scale, so any drift left from before is
         // kept.
         if (!up) { StartCoroutine("Down"); } else { StartCoroutine("Up"); }
