@@ -28,11 +28,8 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object => Engine.Copy(original);
 
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T copy = Engine.Copy(original, go => { go.transform.position = position; go.transform.rotation = rotation; });
-            return copy;
-        }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
+            Engine.Copy(original, go => { go.transform.position = position; go.transform.rotation = rotation; });
 
         public static void Destroy(Object obj, float t = 0) => Engine.doomed.Add((obj, Time.time + t));
 
